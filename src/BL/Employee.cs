@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using taqeemi.DAL;
+
+namespace taqeemi.BL
+{
+    public class Employee:DAL.Employee
+    {
+        public new List<DAL.Employee> GetbydepartmentID(int _DepartmentID)
+        {
+            return base.GetbydepartmentID( _DepartmentID);
+        }
+    }
+}

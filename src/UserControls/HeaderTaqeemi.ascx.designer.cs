@@ -1,0 +1,6 @@
+namespace taqeemi
+{
+    public partial class HeaderTaqeemi
+    {
+    }
+}
