@@ -2,7 +2,7 @@ using taqeemi.DAL;
 
 namespace taqeemi.BL
 {
-    public class Department:DAL.Department
+    public partial class Department:DAL.Department
     {
         public new bool Save()
         {

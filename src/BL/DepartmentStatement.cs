@@ -3,7 +3,7 @@ using taqeemi.DAL;
 
 namespace taqeemi.BL
 {
-    public class DepartmentStatement:DAL.DepartmentStatement
+    public partial class DepartmentStatement:DAL.DepartmentStatement
     {
         public new bool Save()
         {

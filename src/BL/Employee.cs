@@ -3,7 +3,7 @@ using taqeemi.DAL;
 
 namespace taqeemi.BL
 {
-    public class Employee:DAL.Employee
+    public partial class Employee:DAL.Employee
     {
         public new List<DAL.Employee> GetbydepartmentID(int _DepartmentID)
         {

@@ -169,9 +169,9 @@ namespace taqeemi.DAL
         protected Department GetbyName(string _Name)
         {
             SqlConnection con = Gate.GetConnection();
-            string q = "Select * from PoliciesType " +
+            string q = "Select * from Department " +
                       " where " +
-                      " Name = @Name " +
+                      " DepartmentName = @Name " +
                       "";
             SqlCommand comm = new SqlCommand(q, con);
             comm.Parameters.AddWithValue("@Name", _Name);

@@ -87,7 +87,7 @@ namespace taqeemi.DAL
         protected bool Delete()
         {
             SqlConnection con = Gate.GetConnection();
-            string q = "Delete from PoliciesStatement where ID=@ID " +
+            string q = "Delete from DepartmentStatement where ID=@ID " +
                       "";
             SqlCommand comm = new SqlCommand(q, con);
             comm.Parameters.Clear();
@@ -147,7 +147,7 @@ namespace taqeemi.DAL
         protected List<DepartmentStatement> Getall()
         {
             SqlConnection con = Gate.GetConnection();
-            string q = " select * from PoliciesStatement " +
+            string q = " select * from DepartmentStatement " +
                 "  ";
             SqlCommand comm = new SqlCommand(q, con);
             List<DepartmentStatement> lst = new List<DepartmentStatement>();
@@ -212,7 +212,7 @@ namespace taqeemi.DAL
         protected DepartmentStatement GetbyStatement(string _Statement)
         {
             SqlConnection con = Gate.GetConnection();
-            string q = "Select * from PoliciesStatement " +
+            string q = "Select * from DepartmentStatement " +
                       " where " +
                       " Statement = @Statement " +
                       "";

@@ -10,7 +10,7 @@ namespace taqeemi
         protected global::System.Web.UI.HtmlControls.HtmlInputText employeepassword;
         protected global::System.Web.UI.HtmlControls.HtmlInputText employeemobile;
         protected global::System.Web.UI.HtmlControls.HtmlSelect employeegender;
-        protected global::System.Web.UI.HtmlControls.HtmlInputGenericControl employeebirthDate;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText employeebirthDate;
         protected global::System.Web.UI.HtmlControls.HtmlInputText employeeemail;
         protected global::System.Web.UI.HtmlControls.HtmlInputText employeejop;
         protected global::System.Web.UI.WebControls.Button btnSingUp;

@@ -11,7 +11,7 @@ namespace taqeemi
     {
         private int EmployeeID;
         taqeemi.BL.Review ReviewObj = new taqeemi.BL.Review();
-        List<BL.Review> ReviewLst = new List<Review>();
+        List<BL.Review> ReviewLst = new List<BL.Review>();
         protected void Page_Load(object sender, EventArgs e)
         {
             if(Request.QueryString!=null && Request.QueryString.Count > 0)

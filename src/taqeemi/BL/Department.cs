@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace taqeemi.BL
 {
-   public class Department : DAL.Department
+   public partial class Department : DAL.Department
     {
         public Department()
         {

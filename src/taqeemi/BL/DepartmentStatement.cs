@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace taqeemi.BL
 {
-   public class DepartmentStatement : DAL.DepartmentStatement
+   public partial class DepartmentStatement : DAL.DepartmentStatement
     {
         public DepartmentStatement()
         {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace taqeemi.BL
 {
-   public class Employee : DAL.Employee
+   public partial class Employee : DAL.Employee
     {
         public Employee()
         {
