@@ -49,7 +49,7 @@ namespace taqeemi
             if (e.CommandName == "TotalVoting")
             {
                 Session.Add("EmployeeID", e.CommandArgument);
-                Response.Redirect("TotalVoting.aspx?" + e.CommandArgument);
+                Response.Redirect("~/aspx_pages/TotalVoting.aspx?" + e.CommandArgument);
             }
         }
     }

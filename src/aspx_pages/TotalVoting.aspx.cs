@@ -25,7 +25,7 @@ namespace taqeemi
             }
             else
             {
-                Response.Redirect("Login.aspx");
+                Response.Redirect("~/Login.aspx");
             }
             BindReviews();
         }
@@ -137,7 +137,7 @@ namespace taqeemi
             if (e.CommandName == "Edit")
             {
                 Session.Add("ID", e.CommandArgument);
-                Response.Redirect("Review.aspx");
+                Response.Redirect("~/Review.aspx");
             }
         }
     }
