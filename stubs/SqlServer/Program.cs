@@ -222,12 +222,10 @@ static class Program
                 at += n;
                 return type switch
                 {
-                    0x26 => n == 8 ? BitConverter.ToInt64(v) : n == 4 ? BitConverter.ToInt32(v) : n == 2 ? BitConverter.ToInt16(v) : v[0],
+                    0x26 => n == 8 ? BitConverter.ToInt64(v) : BitConverter.ToInt32(v),
                     0x68 => v[0] != 0,
-                    0x6D => n == 8 ? BitConverter.ToDouble(v) : BitConverter.ToSingle(v),
-                    _ => n == 8
-                        ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(v)).AddMilliseconds(BitConverter.ToUInt32(v.Slice(4)) * 10 / 3.0)
-                        : new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(v)).AddMinutes(BitConverter.ToUInt16(v.Slice(2))),
+                    0x6D => BitConverter.ToDouble(v),
+                    _ => new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(v)).AddMilliseconds(BitConverter.ToUInt32(v.Slice(4)) * 10 / 3.0),
                 };
             }
             case 0xE7:
