@@ -47,6 +47,7 @@ namespace taqeemi
         private void BindEmployee()
         {
             Employeelst = EmployeeObj.GetbyDepartmentID(int.Parse(DDLDepartment.SelectedValue));
+            DDLEmployee.Items.Clear();
             if (Employeelst.Count > 0)
             {
                 DDLEmployee.DataSource = Employeelst;
@@ -76,7 +77,8 @@ namespace taqeemi
             {
                 Session.Add("EmployeeID", txtEmployeeID.Value);
             }
-            Response.Redirect("Review.aspx");
+            if (txtEmployeeID.Value != "")
+                Response.Redirect("Review.aspx");
         }
     }
 }

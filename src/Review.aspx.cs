@@ -650,6 +650,7 @@ namespace taqeemi
             if (int.Parse(this.ViewState["CustomerID"].ToString()) != 0)
             {
 
+                ReviewObj = ReviewObj.GetByCustomerIDandEmployeeID(int.Parse(ViewState["EmployeeID"].ToString()), int.Parse(ViewState["CustomerID"].ToString()));
                 if (ReviewObj.ID == 0)
                 {
                     EmployeeObj = EmployeeObj.GetByID(int.Parse(ViewState["EmployeeID"].ToString()));

@@ -1,7 +1,8 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 [Collection("site")]
-public class JobTests
+public class JobTests(Site site)
 {
     static readonly string[] Faces = { "sad", "confused", "smiling", "happy", "inlove" };   // 20, 40, 60, 80, 100
 
@@ -34,6 +35,10 @@ public class JobTests
         fields.AddRange(new[] { ("txtPcoment", positive), ("txtNComent", negative), ("btnSave", "Save") });
         return page.Post(fields.ToArray());
     }
+
+    static string[] Employees(Browser home) =>
+        Regex.Matches(Regex.Match(home.Html, "<select name=\"DDLEmployee\".*?</select>", RegexOptions.Singleline).Value, "<option[^>]*>([^<]*)</option>")
+            .Select(m => m.Groups[1].Value).ToArray();
 
     static int[] All(int face) => Enumerable.Repeat(face, 14).ToArray();
 
@@ -79,12 +84,20 @@ public class JobTests
     public void HomeListsTheDepartmentsEmployeesAndOpensReview()
     {
         var home = NewUser(out _).Post(("__EVENTTARGET", "DDLDepartment"), ("DDLDepartment", "3"));
-        var employees = System.Text.RegularExpressions.Regex.Matches(home.Html, "<option[^>]*value=\"(\\d+)\">([^<]*)</option>")
-            .Select(m => m.Groups[2].Value).Skip(5).ToArray();
-        Assert.Equal(new[] { "Hassan Ali", "Laila Adel" }, employees);
+        Assert.Equal(new[] { "Hassan Ali", "Laila Adel" }, Employees(home));
         var review = home.Post(("btnAddComment", "Add comment"));
         Assert.EndsWith("/Review.aspx", review.Url.AbsolutePath);
         Assert.Contains(">Performance</span>", review.Html);
+    }
+
+    [Fact]
+    public void ADepartmentWithoutEmployeesLeavesNoneToReview()
+    {
+        site.Sql("INSERT INTO Department (DepartmentName) VALUES ('Garden')");
+        var home = NewUser(out _).Post(("__EVENTTARGET", "DDLDepartment"), ("DDLDepartment", "3"));
+        home.Post(("__EVENTTARGET", "DDLDepartment"), ("DDLDepartment", Regex.Match(home.Html, "value=\"(\\d+)\">Garden<").Groups[1].Value));
+        Assert.Empty(Employees(home));
+        Assert.EndsWith("/Home.aspx", home.Post(("btnAddComment", "Add comment")).Url.AbsolutePath);
     }
 
     [Fact]
@@ -100,7 +113,8 @@ public class JobTests
     {
         Rate(NewUser(out string email), 4, 7, All(4));
         Rate(LogIn(email, "secret 1"), 4, 8, All(0));
-        Rate(LogIn(email, "secret 1"), 4, 8, All(0));
+        Rate(NewUser(out _), 4, 8, All(0));
+        Rate(LogIn(email, "secret 1"), 4, 7, All(0));     // saving a rating again adds no second review
         var ranking = LogIn(email, "secret 1").Get("Reviews.aspx");
         var rows = ranking.Rows();
         Assert.Equal(rows.Count.ToString(), ranking.Span("TotalCount"));

@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.Net;
 using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
 using Xunit;
 
 // Starts the whole site once with ./start.sh on a fresh database file, and ends it after the tests.
@@ -28,6 +29,16 @@ public sealed class Site : IDisposable
         }
         Dispose();
         throw new InvalidOperationException("the site did not start");
+    }
+
+    // Runs a statement on the site's database file, for rows that no page adds.
+    public void Sql(string statement)
+    {
+        using var db = new SqliteConnection("Data Source=" + Path.Combine(dir, "taqeemi.db"));
+        db.Open();
+        using var command = db.CreateCommand();
+        command.CommandText = statement;
+        command.ExecuteNonQuery();
     }
 
     public void Dispose()

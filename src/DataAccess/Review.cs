@@ -116,8 +116,8 @@ namespace taqeemi.DAL
             cmd.Parameters.AddWithValue("@SolveProblems", SolveProblems);
             cmd.Parameters.AddWithValue("@OutOfTheBox", OutOfTheBox);
             cmd.Parameters.AddWithValue("@General", General);
-            cmd.Parameters.AddWithValue("@PositiveComment", PositiveComment);
-            cmd.Parameters.AddWithValue("@NegativeComment", NegativeComment);
+            cmd.Parameters.AddWithValue("@PositiveComment", (object)PositiveComment ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("@NegativeComment", (object)NegativeComment ?? DBNull.Value);
             cmd.Parameters.AddWithValue("@Total", Total);
             cmd.Parameters.AddWithValue("@Date", Date);
 
@@ -419,21 +419,21 @@ namespace taqeemi.DAL
         protected Review GetbyCustomerID(int _CustomerID)
         {
             SqlConnection con = Gate.GetConnection();
-            string strsql = "Select SUM(WorkingHours) as totalWorkingHours  ";
-            strsql += " , SUM(Dealing) as totalDealing ";
-            strsql += " , SUM(Attention) as totalAttention ";
-            strsql += " ,SUM(Cleanliness) as totalCleanliness ";
-            strsql += " ,SUM(UnderPressure) as totalUnderPressure ";
-            strsql += " ,SUM(Policies) as totalPolicies ";
-            strsql += " ,SUM(Performance) as totalPerformance ";
-            strsql += " ,SUM(Responsibility) as totalResponsibility ";
-            strsql += " ,SUM(Attendance) as totalAttendance ";
-            strsql += " ,SUM(CheckBugs) as totalCheckBugs ";
-            strsql += " ,SUM(constructive) as totalconstructive ";
-            strsql += " ,SUM(SolveProblems) as totalSolveProblems ";
-            strsql += " ,SUM(OutOfTheBox) as totalOutOfTheBox ";
-            strsql += " ,SUM(General) as totalGeneral ";
-            strsql += " ,SUM(total) as Total , count(ID) as TotalCount ";
+            string strsql = "Select isnull(SUM(WorkingHours),0) as totalWorkingHours  ";
+            strsql += " , isnull(SUM(Dealing),0) as totalDealing ";
+            strsql += " , isnull(SUM(Attention),0) as totalAttention ";
+            strsql += " ,isnull(SUM(Cleanliness),0) as totalCleanliness ";
+            strsql += " ,isnull(SUM(UnderPressure),0) as totalUnderPressure ";
+            strsql += " ,isnull(SUM(Policies),0) as totalPolicies ";
+            strsql += " ,isnull(SUM(Performance),0) as totalPerformance ";
+            strsql += " ,isnull(SUM(Responsibility),0) as totalResponsibility ";
+            strsql += " ,isnull(SUM(Attendance),0) as totalAttendance ";
+            strsql += " ,isnull(SUM(CheckBugs),0) as totalCheckBugs ";
+            strsql += " ,isnull(SUM(constructive),0) as totalconstructive ";
+            strsql += " ,isnull(SUM(SolveProblems),0) as totalSolveProblems ";
+            strsql += " ,isnull(SUM(OutOfTheBox),0) as totalOutOfTheBox ";
+            strsql += " ,isnull(SUM(General),0) as totalGeneral ";
+            strsql += " ,isnull(SUM(total),0) as Total , count(ID) as TotalCount ";
             strsql += " from Review where  CustomerID=@CustomerID ";
             SqlCommand cmd = new SqlCommand(strsql, con);
             cmd.Parameters.AddWithValue("@CustomerID", _CustomerID);
@@ -483,7 +483,7 @@ namespace taqeemi.DAL
             string strsql = "Select Review.*    ";
             strsql += " , DepartmentStatement.Statement ";
             strsql += " from Review ";
-            strsql += " join DepartmentStatement on DepartmentStatement.ID=Review.EmployeeID ";
+            strsql += " join DepartmentStatement on DepartmentStatement.DepartmentID=Review.DepartmentID ";
 
 
             SqlCommand cmd = new SqlCommand(strsql, con);

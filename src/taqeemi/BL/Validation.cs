@@ -10,7 +10,7 @@ namespace taqeemi.BL
 
         public bool CheckMyString(string _MyString)
         {
-            if (_MyString.Trim() == null)
+            if (_MyString == null)
             {
                 msg = " Cant Be Null";
                 return false;

@@ -62,8 +62,8 @@ namespace taqeemi.DAL
                         Cmd.Parameters.AddWithValue("@SolveProblems", SolveProblems);
                         Cmd.Parameters.AddWithValue("@OutOfTheBox", OutOfTheBox);
                         Cmd.Parameters.AddWithValue("@General", General);
-                        Cmd.Parameters.AddWithValue("@PositiveComment", PositiveComment);
-                        Cmd.Parameters.AddWithValue("@NegativeComment", NegativeComment);
+                        Cmd.Parameters.AddWithValue("@PositiveComment", (object)PositiveComment ?? System.DBNull.Value);
+                        Cmd.Parameters.AddWithValue("@NegativeComment", (object)NegativeComment ?? System.DBNull.Value);
                         Cmd.Parameters.AddWithValue("@Total", Total);
                         Cmd.Parameters.AddWithValue("@Statement", Statement);
                         Cmd.Parameters.AddWithValue("@EmployeeName", EmployeeName);

@@ -196,6 +196,7 @@ namespace taqeemi.DAL
                     After.ID = int.Parse(_DR["ID"].ToString());
                     After.Name = _DR["Name"].ToString();
                     After.Password = _DR["Password"].ToString();
+                    After.Type = _DR["Type"].ToString();
                     After.Status = bool.Parse(_DR["Status"].ToString());
                     After.CustomerInfoID = int.Parse(_DR["CustomerInfoID"].ToString());
                 }
@@ -328,6 +329,7 @@ namespace taqeemi.DAL
                     After.ID = int.Parse(_DR["ID"].ToString());
                     After.Name = _DR["Name"].ToString();
                     After.Password = _DR["Password"].ToString();
+                    After.Type = _DR["Type"].ToString();
                     After.Status = bool.Parse(_DR["Status"].ToString());
                     After.CustomerInfoID = int.Parse(_DR["CustomerInfoID"].ToString());
                 }

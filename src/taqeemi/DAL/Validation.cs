@@ -9,7 +9,7 @@ namespace taqeemi.DAL
                 public string msg = "";
                 protected bool CheckMyString(string _MyString)
                 {
-                        if (_MyString.Trim() == null)
+                        if (_MyString == null)
                         {
                                 msg = " Cant Be Null";
                                 return false;
