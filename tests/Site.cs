@@ -10,13 +10,14 @@ public sealed class Site : IDisposable
     public const string Root = "http://127.0.0.1:8080/";
     readonly Process start;
     readonly string dir = Directory.CreateTempSubdirectory("taqeemi").FullName;
+    string Database => Path.Combine(dir, "taqeemi.db");
 
     public Site()
     {
         string top = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(top, "start.sh"))) top = Path.GetDirectoryName(top);
         var info = new ProcessStartInfo("bash", "start.sh") { WorkingDirectory = top };
-        info.Environment["TAQEEMI_DB"] = Path.Combine(dir, "taqeemi.db");
+        info.Environment["TAQEEMI_DB"] = Database;
         start = Process.Start(info);
         using var http = new HttpClient();
         for (var until = DateTime.Now.AddMinutes(5); DateTime.Now < until && !start.HasExited; Thread.Sleep(1000))
@@ -34,7 +35,7 @@ public sealed class Site : IDisposable
     // Runs a statement on the site's database file, for rows that no page adds.
     public void Sql(string statement)
     {
-        using var db = new SqliteConnection("Data Source=" + Path.Combine(dir, "taqeemi.db"));
+        using var db = new SqliteConnection("Data Source=" + Database);
         db.Open();
         using var command = db.CreateCommand();
         command.CommandText = statement;
