@@ -21,7 +21,7 @@ namespace taqeemi
             }
         }
 
-        private bool Valadation()
+        private bool Validation()
         {
             if (!ValidationObj.CheckMyEmail(username.Value.Trim()))
             {
@@ -36,13 +36,13 @@ namespace taqeemi
 
         private void LogNow()
         {
-            if (Valadation())
+            if (Validation())
             {
-                bool logfalg;
-                string logmgs;
-                UserObj = UserObj.Login(username.Value.Trim(), password.Value.Trim(), out logfalg, out logmgs);
+                bool logflag;
+                string logmsg;
+                UserObj = UserObj.Login(username.Value.Trim(), password.Value.Trim(), out logflag, out logmsg);
 
-                if (logfalg)
+                if (logflag)
                 {
                     Session.Clear();
                     Session.Add("User", UserObj);

@@ -19,7 +19,7 @@ namespace taqeemi
                 {
                     BL.Users UserObj = (BL.Users)Session["User"];
 
-                    BindnewControll();
+                    BindReviews();
                 }
                 else
                 {
@@ -27,7 +27,7 @@ namespace taqeemi
                 }
             }
         }
-        private void BindnewControll()
+        private void BindReviews()
         {
             ReviewLst = ReviewObj.GetAll();
             if (ReviewLst.Count > 0)

@@ -192,7 +192,7 @@ namespace taqeemi.DAL
             }
         }
 
-        protected Review GetByCustomerandEmployeddID(int _EmployeeID,int _CustomerID)
+        protected Review GetByCustomerandEmployeeID(int _EmployeeID,int _CustomerID)
         {
             SqlConnection con = Gate.GetConnection();
             string strsql = "Select * from Review where     EmployeeID=@EmployeeID and CustomerID=@CustomerID";

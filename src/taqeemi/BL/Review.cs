@@ -56,7 +56,7 @@ namespace taqeemi.BL
                 }
                 public Review GetByCustomerIDandEmployeeID(int _EmpID, int _CustID)
                 {
-                        var objDal = GetByCustomerandEmployeddID(_EmpID, _CustID);
+                        var objDal = GetByCustomerandEmployeeID(_EmpID, _CustID);
                         return new Review(objDal);
                 }
                 public Review GetbyEmpID(int _EmpID)

@@ -60,7 +60,7 @@ namespace taqeemi.BL
 
         public Users GetByID(int _ID)
         {
-            var objDal = SelecteByID(_ID);
+            var objDal = SelectByID(_ID);
             return new Users(objDal);
         }
 
@@ -73,7 +73,7 @@ namespace taqeemi.BL
         }
         public Users GetByCustomerInfoID(int _ID)
         {
-            var objDal = SelecteByCustomerInfoID(_ID);
+            var objDal = SelectByCustomerInfoID(_ID);
             return new Users(objDal);
         }
 

@@ -127,7 +127,7 @@ namespace taqeemi.DAL
                         #endregion
                 }
 
-                protected Review GetByCustomerandEmployeddID(int _EmpID, int _CustID)
+                protected Review GetByCustomerandEmployeeID(int _EmpID, int _CustID)
                 {
 
 

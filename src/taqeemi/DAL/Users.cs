@@ -179,7 +179,7 @@ namespace taqeemi.DAL
         }
 
 
-        protected Users SelecteByID(int ID)
+        protected Users SelectByID(int ID)
         {
             SqlConnection Con = Gate.GetConnection();
             string Query = " select * from Users"
@@ -214,7 +214,7 @@ namespace taqeemi.DAL
         }
 
 
-        protected DataTable SelecteAll()
+        protected DataTable SelectAll()
         {
             SqlConnection Con = Gate.GetConnection();
             string Query = " select * from Users ";
@@ -312,7 +312,7 @@ namespace taqeemi.DAL
         }
 
 
-        protected Users SelecteByCustomerInfoID(int CustomerInfoID)
+        protected Users SelectByCustomerInfoID(int CustomerInfoID)
         {
             SqlConnection Con = Gate.GetConnection();
             string Query = " select * from Users"
