@@ -26,17 +26,17 @@ namespace taqeemi.BL
             return ListBL;
         }
 
-        public void UpdatePoliciesType()
+        public void UpdateDepartment()
         {
             Update();
         }
 
-        public void AddPoliciesType()
+        public void AddDepartment()
         {
             Insert();
         }
 
-        public void DeletePoliciesType()
+        public void DeleteDepartment()
         {
             Delete();
         }

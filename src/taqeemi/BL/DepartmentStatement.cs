@@ -38,17 +38,17 @@ namespace taqeemi.BL
             return ListBL;
         }
 
-        public void UpdatePriceType()
+        public void UpdateDepartmentStatement()
         {
             Update();
         }
 
-        public void AddPriceType()
+        public void AddDepartmentStatement()
         {
             Insert();
         }
 
-        public void DeletePriceType()
+        public void DeleteDepartmentStatement()
         {
             Delete();
         }
