@@ -20,8 +20,6 @@ namespace taqeemi
             {
                 if (Session["User"] != null && Session["CustomerInfoID"] != null)
                 {
-                    BL.Users UserObj = (BL.Users)Session["User"];
-
                     ViewState["CustomerID"] = int.Parse(Session["CustomerInfoID"].ToString());
                     ViewState["EmployeeID"] = int.Parse(Session["EmployeeID"].ToString());
 

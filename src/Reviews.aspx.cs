@@ -17,8 +17,6 @@ namespace taqeemi
             {
                 if (Session["User"] != null && Session["CustomerInfoID"] != null)
                 {
-                    BL.Users UserObj = (BL.Users)Session["User"];
-
                     BindReviews();
                 }
                 else

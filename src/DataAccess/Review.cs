@@ -399,7 +399,7 @@ namespace taqeemi.DAL
                     k.TotalRev = decimal.Parse(dr["TotalRev"].ToString());
                         if (k.SumRev > 0)
                         {
-                            k.TotalRev = decimal.Parse(Math.Round(k.TotalRev, 1).ToString());
+                            k.TotalRev = Math.Round(k.TotalRev, 1);
                         }
                     k.EmployeeName = dr["EmployeeName"].ToString();
 
