@@ -4,7 +4,7 @@ namespace taqeemi.BL
 {
     public partial class Department:DAL.Department
     {
-        public new bool Save()
+        public bool Save()
         {
             if (ID == 0)
             {

@@ -5,7 +5,7 @@ namespace taqeemi.BL
 {
     public partial class DepartmentStatement:DAL.DepartmentStatement
     {
-        public new bool Save()
+        public bool Save()
         {
             if (ID == 0)
             {
